@@ -16,18 +16,15 @@ public class Form1Tests
         bool visible = false;
         string title = null, text = null;
         System.Drawing.Icon icon = null;
-        var timer = new Timer { Interval = 200 };
-        timer.Tick += (s, e) =>
+        Answer(null, form =>
         {
-            timer.Stop();
-            var main = Application.OpenForms.OfType<Form1>().Last();
+            var main = (Form1)form;
             visible = main.Visible;
             title = main.Text;
             icon = main.Icon;
             text = main.RichTextBox1.Text;
             main.Close();
-        };
-        timer.Start();
+        });
         MyProject.Application.Run(new string[0]);
         Assert.True(visible);
         Assert.EndsWith("HTML Editor", title);
