@@ -535,16 +535,19 @@ namespace NorvoLia
         {
             try
             {
-                SaveFileDialog dialog = new SaveFileDialog();
-                dialog.Title = "Save";
-                dialog.Filter = "HTML Files (*.html)|*.html";
-                if (dialog.ShowDialog() == DialogResult.OK)
+                using (SaveFileDialog dialog = new SaveFileDialog())
                 {
-                    this.RichTextBox1.SaveFile(dialog.FileName, RichTextBoxStreamType.PlainText);
+                    dialog.Title = "Save";
+                    dialog.Filter = "HTML Files (*.html)|*.html";
+                    if (dialog.ShowDialog() == DialogResult.OK)
+                    {
+                        this.RichTextBox1.SaveFile(dialog.FileName, RichTextBoxStreamType.PlainText);
+                    }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical, "Save");
             }
         }
 
@@ -552,16 +555,19 @@ namespace NorvoLia
         {
             try
             {
-                OpenFileDialog dialog = new OpenFileDialog();
-                dialog.Title = "Open";
-                dialog.Filter = "HTML Files (*.html)|*.html";
-                if (dialog.ShowDialog() == DialogResult.OK)
+                using (OpenFileDialog dialog = new OpenFileDialog())
                 {
-                    this.RichTextBox1.LoadFile(dialog.FileName, RichTextBoxStreamType.PlainText);
+                    dialog.Title = "Open";
+                    dialog.Filter = "HTML Files (*.html)|*.html";
+                    if (dialog.ShowDialog() == DialogResult.OK)
+                    {
+                        this.RichTextBox1.LoadFile(dialog.FileName, RichTextBoxStreamType.PlainText);
+                    }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical, "Open");
             }
         }
 

@@ -33,7 +33,7 @@ public class Form1Tests
     }
 
     [Fact]
-    public void SaveWritesTheEditorText()
+    public void SaveWritesTheEditorTextOrReportsTheFailure()
     {
         string path = TempHtml();
         using (var form = Shown())
@@ -42,6 +42,10 @@ public class Form1Tests
             Answer(form, Choose(path, "Save"));
             form.SaveToolStripMenuItem.PerformClick();
             Assert.Equal(form.RichTextBox1.Text, File.ReadAllText(path));
+            string reported = null;
+            Answer(form, Choose("/proc/" + Path.GetFileName(path), "Save"), dialog => { reported = dialog.Text; Click("OK")(dialog); });
+            form.SaveToolStripMenuItem.PerformClick();
+            Assert.Equal("Save", reported);
         }
     }
 
