@@ -23,17 +23,15 @@ namespace NorvoLia
         [System.Diagnostics.DebuggerNonUserCode]
         private static void __ENCAddToList(object value)
         {
-            var list = __ENCList;
-            lock (list)
+            lock (__ENCList)
             {
                 if (__ENCList.Count == __ENCList.Capacity)
                 {
                     int index = 0;
-                    int num = __ENCList.Count - 1;
                     int i = 0;
-                    while (i <= num)
+                    while (i < __ENCList.Count)
                     {
-                        WeakReference weakReference = (WeakReference)__ENCList[i];
+                        WeakReference weakReference = __ENCList[i];
                         if (weakReference.IsAlive)
                         {
                             if (i != index)
