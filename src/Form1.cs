@@ -525,7 +525,7 @@ namespace NorvoLia
 
         private void NewToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Interaction.Shell("htmleditor.exe", AppWinStyle.MinimizedFocus, false, -1);
+            Interaction.Shell("htmleditor.exe", AppWinStyle.MinimizedFocus);
             this.Close();
         }
 
